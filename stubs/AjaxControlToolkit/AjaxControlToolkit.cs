@@ -41,6 +41,7 @@ namespace AjaxControlToolkit
 		{
 			base.OnPreRender(e);
 			WebControl popup = (WebControl)FindSibling(PopupControlID);
+			popup.Style["display"] = _show ? "block" : "none";
 			if (_show)
 			{
 				popup.Style["position"] = "fixed";
@@ -49,10 +50,6 @@ namespace AjaxControlToolkit
 				popup.Style["transform"] = "translateX(-50%)";
 				popup.Style["z-index"] = "1001";
 				popup.Style["background-color"] = "white";
-			}
-			else
-			{
-				popup.Style["display"] = "none";
 			}
 		}
 

@@ -87,7 +87,7 @@ namespace RoomBookingUI
             {
                 try
                 {
-                    RoomBooking.BLL.RoomType rt = new RoomBooking.BLL.RoomType(AppGlobals.ConnectionStrings.cstrRoomData);                    
+                    RoomBooking.BLL.Room rt = new RoomBooking.BLL.Room(AppGlobals.ConnectionStrings.cstrRoomData);                    
                     rt.LoadByPrimaryKey(RoomID);
                                         
                     rt.MarkAsDeleted();

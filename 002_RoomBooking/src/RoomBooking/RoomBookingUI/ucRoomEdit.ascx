@@ -8,7 +8,7 @@
             ErrorMessage="Room Name" Text="*" ValidationGroup="RoomEdit" />
         <asp:CustomValidator ID="cvRoomTypeDesc" runat="server" Text="*" ValidationGroup="RoomEdit" /></td></tr>
     <tr><td>Description</td><td><asp:TextBox ID="txtRoomDesc" runat="server" MaxLength="100" /></td></tr>
-    <tr><td>Directions</td><td><asp:TextBox ID="txtDirections" runat="server" MaxLength="500" TextMode="MultiLine" /></td></tr>
+    <tr><td>Directions</td><td><asp:TextBox ID="txtDirections" runat="server" MaxLength="500" /></td></tr>
     <tr><td>Capacity</td><td><asp:TextBox ID="txtCapacity" runat="server" MaxLength="9" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtCapacity"
             ErrorMessage="Capacity" Text="*" ValidationGroup="RoomEdit" />

@@ -126,6 +126,7 @@ namespace RoomBookingUI
                 txtRoomName.Text = oRoom.RoomName;
                 txtVoipNo.Text = oRoom.VoipNo;
                 txtWebPage.Text = oRoom.WebPage;
+                chkAirConditioned.Checked = oRoom.AirConditioned;
                 ddlRoomType.SelectedValue = oRoom.RoomTypeID.ToString();
             }
 
