@@ -8,7 +8,7 @@ ROOT=$PWD
 RUN=$ROOT/.run
 WEB=$ROOT/002_RoomBooking/src/RoomBooking/RoomBookingUI
 SOCK=$RUN/mariadb.sock
-mkdir -p "$RUN/log" "$RUN/mail" "$RUN/nginx"
+mkdir -p "$RUN/log" "$RUN/nginx" "$RUN/mail/cur" "$RUN/mail/new" "$RUN/mail/tmp"
 
 NEW=0
 if [ ! -d "$RUN/db" ]; then

@@ -76,6 +76,8 @@ namespace RoomBooking.Tests
             return tag.Length > 0 && !tag.Contains("display:none");
         }
 
+        public string Message => WebUtility.HtmlDecode(Regex.Match(Html, @"class=""dp_message""[^>]*>(.*?)</div>", RegexOptions.Singleline).Groups[1].Value.Trim());
+
         public string CalendarId => Attr(Regex.Match(Html, @"<div[^>]*class=""dp_calendar""[^>]*>").Value, "data-uid");
     }
 
@@ -98,7 +100,8 @@ namespace RoomBooking.Tests
             var fields = new Dictionary<string, string>(page.Fields) { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = argument };
             foreach (var (id, value) in changes)
             {
-                if (value == null) fields.Remove(page.Name(id)); else fields[page.Name(id)] = value;
+                string name = id.StartsWith("ctl00$") ? id : page.Name(id);
+                if (value == null) fields.Remove(name); else fields[name] = value;
             }
             if (button != null) fields[button] = "x";
             if (image != null) { fields[image + ".x"] = "1"; fields[image + ".y"] = "1"; }
