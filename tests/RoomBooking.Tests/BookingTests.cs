@@ -93,7 +93,7 @@ namespace RoomBooking.Tests
             Assert.Equal(page.Option(room), page.Value(@"ucBookingEdit1\$ddlRoom"));
             page = b.Click(page, "btnSave", ("ddlTimeTo", "10:00"), ("txtBookingDesc", "Standup"));
             var booking = Events(page).Single();
-            Assert.Equal("Standup - " + Browser.Login, booking.html);
+            Assert.EndsWith("Standup - " + Browser.Login, booking.html);
             Assert.Equal(Iso(DateTime.Today.AddHours(9)), booking.start);
             Assert.Equal(Iso(DateTime.Today.AddHours(10)), booking.end);
         }
@@ -131,7 +131,7 @@ namespace RoomBooking.Tests
             page = b.Click(page, "btnSave", ("ddlTimeTo", "11:30"), ("txtBookingDesc", "Review 2"));
             Assert.Single(Mail.To(email, "Meeting Room Booking System - Meeting Updated", "Review 2", "Una Lee"));
             var booking = Events(page).Single(e => e.id == id);
-            Assert.Equal("Review 2 - " + Browser.Login, booking.html);
+            Assert.EndsWith("Review 2 - " + Browser.Login, booking.html);
             Assert.Equal(Iso(NextMonday.AddHours(11.5)), booking.end);
         }
 

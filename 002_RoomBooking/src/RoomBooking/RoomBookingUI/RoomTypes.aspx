@@ -12,8 +12,8 @@
             <asp:BoundField DataField="RoomTypeDesc" HeaderText="Description" />
             <asp:TemplateField HeaderText="Actions">
                 <ItemTemplate>
-                    <asp:ImageButton ID="imgbtnUpdate" runat="server" CommandName="Update_RoomType" AlternateText="Edit" ToolTip="Edit" />
-                    <asp:ImageButton ID="imgbtnDelete" runat="server" CommandName="Delete_RoomType" AlternateText="Delete" ToolTip="Delete" />
+                    <asp:ImageButton ID="imgbtnUpdate" runat="server" ImageUrl="~/Images/blank.gif" Width="16" Height="16" CommandName="Update_RoomType" AlternateText="Edit" ToolTip="Edit" />
+                    <asp:ImageButton ID="imgbtnDelete" runat="server" ImageUrl="~/Images/blank.gif" Width="16" Height="16" CommandName="Delete_RoomType" AlternateText="Delete" ToolTip="Delete" />
                 </ItemTemplate>
             </asp:TemplateField>
         </Columns>

@@ -4,7 +4,7 @@
     <tr><td>ID</td><td><asp:Label ID="lblBookingID" runat="server" /></td></tr>
     <tr><td>Room</td><td><asp:DropDownList ID="ddlRoom" runat="server" /></td></tr>
     <tr><td>Date</td><td><asp:TextBox ID="txtBookDate" runat="server" />
-        <asp:ImageButton ID="imgBookDate" runat="server" AlternateText="Calendar" ToolTip="Calendar" CausesValidation="false" OnClientClick="return false;" />
+        <asp:ImageButton ID="imgBookDate" runat="server" ImageUrl="~/Images/blank.gif" Width="16" Height="16" AlternateText="Calendar" ToolTip="Calendar" CausesValidation="false" OnClientClick="return false;" />
         <ajaxToolkit:CalendarExtender ID="ceBookDate" runat="server" TargetControlID="txtBookDate" PopupButtonID="imgBookDate" Format="dd/MM/yy" />
         <asp:CustomValidator ID="cvBookDate" runat="server" Text="*" ValidationGroup="BookingEdit" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txtBookDate"
