@@ -176,10 +176,11 @@ namespace RoomBooking.Tests
             string room = RoomTests.NewRoom(b), email = Browser.Unique("del") + "@example.org";
             string id = Book(Open(room), NextMonday.AddHours(16), "Retro");
             var page = AddAttendee(b.Link(Open(room), "lbtnNextWeek"), id, "Kim", email);
+            page = b.Click(page, "btnSaveAttendee", ("txtFirstName", "Lou"), ("txtLastName", "Ray"), ("txtEmail", email));
             page = Calendar(page, "EventDelete|" + id);
             Assert.Equal("Booking Deleted", page.Message);
             Assert.Empty(Events(page));
-            Assert.Single(Mail.To(email, "Meeting Room Booking System - Meeting Cancelled", "Retro", "Dr Kim Smith"));
+            Assert.Single(Mail.To(email, "Meeting Room Booking System - Meeting Cancelled", "Retro", "Dr Kim Smith", "Lou Ray", "People in this meeting : 2"));
             Assert.Null(b.RowImage(b.Get("Rooms.aspx"), room, "imgbtnDelete").Row(room));
         }
 

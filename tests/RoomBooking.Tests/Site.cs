@@ -112,11 +112,11 @@ namespace RoomBooking.Tests
         public WebPage Click(WebPage page, string buttonId, params (string id, string value)[] changes) =>
             Post(page, button: page.Name(buttonId), changes: changes);
 
-        public WebPage Link(WebPage page, string linkId, params (string id, string value)[] changes)
+        public WebPage Link(WebPage page, string linkId)
         {
             var m = Regex.Match(page.Html, @"__doPostBack\((?:'|&#39;)([^'&]*\$" + linkId + @")(?:'|&#39;)");
             Assert.True(m.Success, "no link " + linkId);
-            return Post(page, target: m.Groups[1].Value, changes: changes);
+            return Post(page, target: m.Groups[1].Value);
         }
 
         // Clicks the image button imageId in the grid row that holds text.
