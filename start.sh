@@ -42,6 +42,7 @@ http {
   server {
     listen 127.0.0.1:8080;
     root $WEB;
+    location = /favicon.ico { return 404; }
     location / {
       fastcgi_index Default.aspx;
       fastcgi_pass 127.0.0.1:9000;
