@@ -109,7 +109,6 @@ namespace MyGeneration.dOOdads
 		public virtual void Save()
 		{
 			if (_dataTable == null) return;
-			int removedBeforeCurrent = 0;
 			for (int i = 0; i < _dataTable.Rows.Count; i++)
 			{
 				DataRow row = _dataTable.Rows[i];
@@ -130,8 +129,7 @@ namespace MyGeneration.dOOdads
 				Execute(cmd);
 				if (row.RowState == DataRowState.Deleted)
 				{
-					// Accepting a deleted row removes it: keep MoveNext on the row after it.
-					if (i <= _rowIndex) removedBeforeCurrent++;
+					// Accepting a deleted row removes it from the table.
 					row.AcceptChanges();
 					i--;
 					continue;
@@ -143,7 +141,6 @@ namespace MyGeneration.dOOdads
 				}
 				row.AcceptChanges();
 			}
-			_rowIndex -= removedBeforeCurrent;
 		}
 
 		public bool IsColumnNull(string columnName)

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -33,7 +34,7 @@ namespace RoomBooking.Tests
             page = Calendar(page, "TimeRangeSelected|" + Iso(start));
             page = b.Click(page, "btnSave", ("txtBookingDesc", description));
             page = b.Link(page, "lbtnNextWeek");
-            return Events(page).Single(e => e.html.Contains(description)).id;
+            return Events(page).Single(e => e.html.Contains(WebUtility.HtmlEncode(description))).id;
         }
 
         // Opens the booking's editor and adds an attendee; returns the page.
@@ -91,7 +92,10 @@ namespace RoomBooking.Tests
             Assert.Equal(DateTime.Today.ToString("dd/MM/yy"), page.Value("txtBookDate"));
             Assert.Equal("09:00", page.Value("ddlTimeFrom"));
             Assert.Equal(page.Option(room), page.Value(@"ucBookingEdit1\$ddlRoom"));
-            page = b.Click(page, "btnSave", ("ddlTimeTo", "10:00"), ("txtBookingDesc", "Standup"));
+            var refused = b.Click(page, "btnSave", ("txtBookDate", "31/02/26"), ("txtBookingDesc", "Standup"));
+            Assert.Contains("Book Date", refused.Text("ValidationSummary1"));
+            Assert.Equal("", refused.Message);
+            page = b.Click(refused, "btnSave", ("txtBookDate", DateTime.Today.ToString("dd/MM/yy")), ("ddlTimeTo", "10:00"), ("txtBookingDesc", "Standup"));
             var booking = Events(page).Single();
             Assert.EndsWith("Standup - " + Browser.Login, booking.html);
             Assert.Equal(Iso(DateTime.Today.AddHours(9)), booking.start);
@@ -116,7 +120,7 @@ namespace RoomBooking.Tests
         [Fact]
         public void Edit_loads_the_booking_and_Save_updates_it_and_mails_the_attendees()
         {
-            string room = RoomTests.NewRoom(b), email = Browser.Unique("upd") + "@example.org";
+            string room = WebUtility.HtmlEncode(RoomTests.NewRoom(b, " <2nd floor>")), email = Browser.Unique("upd") + "@example.org";
             var page = Open(room);
             string id = Book(page, NextMonday.AddHours(10), "Review");
             page = Calendar(b.Link(Open(room), "lbtnNextWeek"), "EventClick|" + id);
@@ -128,10 +132,10 @@ namespace RoomBooking.Tests
             Assert.Equal("Review", page.Value("txtBookingDesc"));
 
             page = b.Click(page, "btnSaveAttendee", ("txtFirstName", "Una"), ("txtLastName", "Lee"), ("txtEmail", email));
-            page = b.Click(page, "btnSave", ("ddlTimeTo", "11:30"), ("txtBookingDesc", "Review 2"));
-            Assert.Single(Mail.To(email, "Meeting Room Booking System - Meeting Updated", "Review 2", "Una Lee"));
+            page = b.Click(page, "btnSave", ("ddlTimeTo", "11:30"), ("txtBookingDesc", "Review <2>"));
+            Assert.Single(Mail.To(email, "Meeting Room Booking System - Meeting Updated", "Description: Review &lt;2&gt;", "Location: " + room, "Una Lee"));
             var booking = Events(page).Single(e => e.id == id);
-            Assert.EndsWith("Review 2 - " + Browser.Login, booking.html);
+            Assert.EndsWith("Review &lt;2&gt; - " + Browser.Login, booking.html);
             Assert.Equal(Iso(NextMonday.AddHours(11.5)), booking.end);
         }
 
@@ -167,7 +171,9 @@ namespace RoomBooking.Tests
             page = Calendar(page, "EventResize|" + id + "|" + Iso(tuesday.AddHours(15)));
             booking = Events(page).Single();
             Assert.Equal((Iso(tuesday.AddHours(14)), Iso(tuesday.AddHours(15.5))), (booking.start, booking.end));
-            Assert.Equal(2, Mail.To(email, "Meeting Room Booking System - Meeting Re-scheduled", "Plan").Count);
+            string subject = "Meeting Room Booking System - Meeting Re-scheduled", start = "Start Time: " + tuesday.AddHours(14).ToString("dd/MM/yyyy HH:mm:ss");
+            Assert.Single(Mail.To(email, subject, "Plan", start, "End Time: " + tuesday.AddHours(14.5).ToString("dd/MM/yyyy HH:mm:ss")));
+            Assert.Single(Mail.To(email, subject, "Plan", start, "End Time: " + tuesday.AddHours(15.5).ToString("dd/MM/yyyy HH:mm:ss")));
         }
 
         [Fact]
@@ -188,10 +194,10 @@ namespace RoomBooking.Tests
         public void Bubbles_show_event_hour_and_cell_details()
         {
             string room = RoomTests.NewRoom(b);
-            Book(Open(room), NextMonday.AddHours(13), "Demo");
+            Book(Open(room), NextMonday.AddHours(13), "Demo <2>");
             var page = b.Link(Open(room), "lbtnNextWeek");
             var bubbles = Regex.Matches(page.Html, @"class=""dp_bubble""[^>]*>(.*?)</div>", RegexOptions.Singleline).Select(m => m.Groups[1].Value.Trim()).ToList();
-            Assert.Contains("<b>Demo - " + Browser.Login + "</b><br />Start: " + NextMonday.AddHours(13).ToString("dd/MM/yyyy HH:mm:ss") +
+            Assert.Contains("<b>Demo &lt;2&gt; - " + Browser.Login + "</b><br />Start: " + NextMonday.AddHours(13).ToString("dd/MM/yyyy HH:mm:ss") +
                 "<br />End: " + NextMonday.AddHours(13.5).ToString("dd/MM/yyyy HH:mm:ss") + "<br />", bubbles);
             Assert.Contains(bubbles, h => h.StartsWith("<b>Time header details</b><br />From:"));
             Assert.Contains(bubbles, h => h.StartsWith("<b>Cell details</b><br />Column:" + NextMonday.ToString("yyyy-MM-dd")));
@@ -211,10 +217,10 @@ namespace RoomBooking.Tests
         [Fact]
         public void A_room_that_a_booking_uses_is_not_deleted()
         {
-            string room = RoomTests.NewRoom(b);
+            string room = WebUtility.HtmlEncode(RoomTests.NewRoom(b, " <2nd floor>"));
             Book(Open(room), NextMonday.AddHours(9), "Hold");
             var page = b.RowImage(b.Get("Rooms.aspx"), room, "imgbtnDelete");
-            Assert.Equal("Room [" + room + "] is in use & can not be deleted", page.Text("lblInfo"));
+            Assert.Contains(">Room [" + room + "] is in use & can not be deleted<", page.Html);
             Assert.NotNull(page.Row(room));
         }
     }

@@ -14,10 +14,10 @@ namespace RoomBooking.Tests
                 ("txtVoipNo", "3013"), ("txtWebPage", webPage));
         }
 
-        // A new room of a new room type; returns its name.
-        public static string NewRoom(Browser b)
+        // A new room of a new room type, its name ending in suffix; returns its name.
+        public static string NewRoom(Browser b, string suffix = "")
         {
-            string type = Browser.Unique("Type"), name = Browser.Unique("Room");
+            string type = Browser.Unique("Type"), name = Browser.Unique("Room") + suffix;
             RoomTypeTests.AddRoomType(b, type, "for " + name);
             AddRoom(b, type, name);
             return name;
@@ -81,12 +81,12 @@ namespace RoomBooking.Tests
         public void A_room_type_that_a_room_uses_is_not_deleted()
         {
             var b = new Browser();
-            string type = Browser.Unique("Used");
+            string type = Browser.Unique("Used") + " <10 seats>", shown = System.Net.WebUtility.HtmlEncode(type), room = Browser.Unique("Busy");
             RoomTypeTests.AddRoomType(b, type, "in use");
-            AddRoom(b, type, Browser.Unique("Busy"));
-            var page = b.RowImage(b.Get("RoomTypes.aspx"), type, "imgbtnDelete");
-            Assert.Equal("Room type [" + type + "] is in use & can not be deleted", page.Text("lblInfo"));
-            Assert.NotNull(page.Row(type));
+            Assert.Contains(">" + shown + "<", AddRoom(b, shown, room).Row(room));
+            var page = b.RowImage(b.Get("RoomTypes.aspx"), shown, "imgbtnDelete");
+            Assert.Contains(">Room type [" + shown + "] is in use & can not be deleted<", page.Html);
+            Assert.NotNull(page.Row(shown));
         }
     }
 }

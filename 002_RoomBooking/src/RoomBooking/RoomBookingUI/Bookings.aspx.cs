@@ -126,9 +126,9 @@ namespace RoomBookingUI
                         do
                         {
                             RA.MarkAsDeleted();
-                            RA.Save();
                         }
                         while (RA.MoveNext());
+                        RA.Save();
                     }
 
                     Booking.MarkAsDeleted();
@@ -145,7 +145,7 @@ namespace RoomBookingUI
                     Booking.Save();
                 }
 
-                AppGlobals.MailHelper.SendMeetingEmail(Room, LoadBooking, RoomAttendeeList, EmailMessage);
+                AppGlobals.MailHelper.SendMeetingEmail(Room, Delete ? LoadBooking : Booking, RoomAttendeeList, EmailMessage);
             }
 
             LoadBookings(string.Format("Booking {0}",EmailAction));
@@ -162,7 +162,7 @@ namespace RoomBookingUI
                 RenderEventBubbleEventArgs ea = e as RenderEventBubbleEventArgs;
 
                 StringBuilder sb = new StringBuilder();
-                sb.AppendFormat("<b>{0}</b><br />", ea.Text);
+                sb.AppendFormat("<b>{0}</b><br />", Server.HtmlEncode(ea.Text));
                 sb.AppendFormat("Start: {0}<br />", ea.Start);
                 sb.AppendFormat("End: {0}<br />", ea.End);
 

@@ -135,9 +135,9 @@ namespace AppGlobals
             StringBuilder Body = new StringBuilder();
             Body.AppendLine(string.Format("Hi, <br/><br/> Please Note - Meeting detailed below has been <b>{0}</b> by {1}",MeetingAction,RoomBooking.BookedBy));
             Body.AppendLine("<br/><br/>");
-            Body.AppendLine(string.Format("Description: {0}",RoomBooking.BookingNotes.Remove(RoomBooking.BookingNotes.LastIndexOf("-"))));
+            Body.AppendLine(string.Format("Description: {0}",System.Web.HttpUtility.HtmlEncode(RoomBooking.BookingNotes.Remove(RoomBooking.BookingNotes.LastIndexOf("-")))));
             Body.AppendLine("<br/>");
-            Body.AppendLine(string.Format("Location: {0}", Room.RoomName));
+            Body.AppendLine(string.Format("Location: {0}", System.Web.HttpUtility.HtmlEncode(Room.RoomName)));
             Body.AppendLine("<br/>");
             Body.AppendLine(string.Format("Start Time: {0}", RoomBooking.BookDateFrom));
             Body.AppendLine("<br/>");

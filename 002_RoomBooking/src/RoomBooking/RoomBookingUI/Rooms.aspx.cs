@@ -96,7 +96,7 @@ namespace RoomBookingUI
                 catch (Exception)
                 {
                     lblInfo.Visible = true;
-                    lblInfo.Text = string.Format("Room [{0}] is in use & can not be deleted",RoomName);
+                    lblInfo.Text = string.Format("Room [{0}] is in use & can not be deleted",Server.HtmlEncode(RoomName));
                 }
 
                 LoadRoomList();
@@ -160,7 +160,7 @@ namespace RoomBookingUI
 
                 RoomType RT = new RoomType(AppGlobals.ConnectionStrings.cstrRoomData);
                 RT.LoadByPrimaryKey(Convert.ToInt32(e.Row.Cells[(int)GridColumnIndex.RoomTypeID].Text));
-                lblRoomType.Text = RT.RoomTypeName;
+                lblRoomType.Text = Server.HtmlEncode(RT.RoomTypeName);
             }
         }
 

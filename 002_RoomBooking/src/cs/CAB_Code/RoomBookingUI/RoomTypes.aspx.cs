@@ -112,7 +112,7 @@ namespace RoomBookingUI
                 catch (Exception)
                 {
                     lblInfo.Visible = true;
-                    lblInfo.Text = string.Format("Room type [{0}] is in use & can not be deleted", RoomFeatureDesc);
+                    lblInfo.Text = string.Format("Room type [{0}] is in use & can not be deleted", Server.HtmlEncode(RoomFeatureDesc));
                 }
                 LoadRoomTypeList();
                 

@@ -100,7 +100,7 @@ namespace RoomBookingUI
             if (FirstHour)
             {
                 StartDate = Convert.ToDateTime(string.Format("{0}/{1}/{2} 09:00:00", StartDate.Day, StartDate.Month, StartDate.Year));
-                EndDate = Convert.ToDateTime(string.Format("{0}/{1}/{2} 09:00:00", EndDate.Day, EndDate.Month, EndDate.Year));            
+                EndDate = Convert.ToDateTime(string.Format("{0}/{1}/{2} 10:00:00", EndDate.Day, EndDate.Month, EndDate.Year));            
             }
             ddlTimeFrom.Text = GetTimeFromDate(StartDate);
             ddlTimeTo.Text = GetTimeFromDate(EndDate);
@@ -222,9 +222,8 @@ namespace RoomBookingUI
                 oBooking.BookingNotes = string.Format("{0} - {1}", txtBookingDesc.Text, AppGlobals.UserSettings.LoggedInUser(Page.User.Identity.Name));
                 oBooking.Save();
                 AppGlobals.MailHelper.SendMeetingEmail(oBooking.GetRoom(), oBooking, oBooking.GetRoomAttendeeList(), Status);
+                SaveClicked(sender, e);
             }
-
-            SaveClicked(sender, e);
         }
 
         protected void btnCancel_Click(object sender, EventArgs e)

@@ -106,6 +106,7 @@ namespace RoomBookingUI
             txtRoomName.Text = string.Empty;
             txtVoipNo.Text = string.Empty;
             txtWebPage.Text = string.Empty;
+            chkAirConditioned.Checked = false;
             ddlRoomType.SelectedIndex = -1;
         }
 

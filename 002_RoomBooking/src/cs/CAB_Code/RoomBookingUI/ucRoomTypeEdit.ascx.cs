@@ -65,15 +65,12 @@ namespace RoomBookingUI
 
         private void Validate()
         {
-            if (lblRoomTypeID.Text == "0")
+            RoomType oRoomType = new RoomType(AppGlobals.ConnectionStrings.cstrRoomData);
+            oRoomType.LoadByColumnValue("RoomTypeName", txtRoomTypeName.Text);
+            if (oRoomType.DefaultView.Count > 0 && oRoomType.RoomTypeID.ToString() != lblRoomTypeID.Text)
             {
-                RoomType oRoomType = new RoomType(AppGlobals.ConnectionStrings.cstrRoomData);
-                oRoomType.LoadByColumnValue("RoomTypeName", txtRoomTypeName.Text);
-                if (oRoomType.DefaultView.Count > 0)
-                {
-                    cvRoomTypeDesc.IsValid = false;
-                    cvRoomTypeDesc.ErrorMessage = string.Format("Room Type {0} already exists!", txtRoomTypeName.Text);
-                }
+                cvRoomTypeDesc.IsValid = false;
+                cvRoomTypeDesc.ErrorMessage = string.Format("Room Type {0} already exists!", txtRoomTypeName.Text);
             }
         }
 
