@@ -894,17 +894,17 @@ namespace RoomBooking.DAL
 		public System.Collections.Generic.List<string> ColumnsNamesList()
         {
 
-            System.Collections.Generic.List<string> ColumnsNl = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> columnNames = new System.Collections.Generic.List<string>();
 
-            ColumnsNl.Add(ColumnNames.BookingID);
-			ColumnsNl.Add(ColumnNames.RoomID);
-			ColumnsNl.Add(ColumnNames.BookDateFrom);
-			ColumnsNl.Add(ColumnNames.BookDateTo);
-			ColumnsNl.Add(ColumnNames.BookingNotes);
-			ColumnsNl.Add(ColumnNames.BookedBy);
-			ColumnsNl.Add(ColumnNames.Active);
+            columnNames.Add(ColumnNames.BookingID);
+			columnNames.Add(ColumnNames.RoomID);
+			columnNames.Add(ColumnNames.BookDateFrom);
+			columnNames.Add(ColumnNames.BookDateTo);
+			columnNames.Add(ColumnNames.BookingNotes);
+			columnNames.Add(ColumnNames.BookedBy);
+			columnNames.Add(ColumnNames.Active);
             
-            return ColumnsNl;
+            return columnNames;
         }
 
 		#region Protected Stored Procedure Methods

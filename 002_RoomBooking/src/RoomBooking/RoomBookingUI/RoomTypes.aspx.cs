@@ -98,7 +98,7 @@ namespace RoomBookingUI
             GridViewRow row = gvRoomType.Rows[index];
 
             RoomTypeID = Convert.ToInt32(Server.HtmlDecode(row.Cells[(int)GridColumnIndex.RoomTypeID].Text));
-            string RoomFeatureDesc = Server.HtmlDecode(row.Cells[(int)GridColumnIndex.RoomTypeName].Text);
+            string RoomTypeName = Server.HtmlDecode(row.Cells[(int)GridColumnIndex.RoomTypeName].Text);
 
             if (e.CommandName == GridCommandNames.Delete_RoomType)
             {
@@ -112,7 +112,7 @@ namespace RoomBookingUI
                 catch (Exception)
                 {
                     lblInfo.Visible = true;
-                    lblInfo.Text = string.Format("Room type [{0}] is in use & can not be deleted", Server.HtmlEncode(RoomFeatureDesc));
+                    lblInfo.Text = string.Format("Room type [{0}] is in use & can not be deleted", Server.HtmlEncode(RoomTypeName));
                 }
                 LoadRoomTypeList();
                 
@@ -139,10 +139,10 @@ namespace RoomBookingUI
         {
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                ImageButton imageButton = (ImageButton)e.Row.FindControl("imgbtnDelete");
-                ImageButton imageButton1 = (ImageButton)e.Row.FindControl("imgbtnUpdate");
-                imageButton.CommandArgument = e.Row.RowIndex.ToString();
-                imageButton1.CommandArgument = e.Row.RowIndex.ToString();
+                ImageButton imgbtnDelete = (ImageButton)e.Row.FindControl("imgbtnDelete");
+                ImageButton imgbtnUpdate = (ImageButton)e.Row.FindControl("imgbtnUpdate");
+                imgbtnDelete.CommandArgument = e.Row.RowIndex.ToString();
+                imgbtnUpdate.CommandArgument = e.Row.RowIndex.ToString();
             }
         }
 

@@ -87,11 +87,11 @@ namespace RoomBookingUI
             {
                 try
                 {
-                    RoomBooking.BLL.Room rt = new RoomBooking.BLL.Room(AppGlobals.ConnectionStrings.cstrRoomData);                    
-                    rt.LoadByPrimaryKey(RoomID);
+                    RoomBooking.BLL.Room oRoom = new RoomBooking.BLL.Room(AppGlobals.ConnectionStrings.cstrRoomData);                    
+                    oRoom.LoadByPrimaryKey(RoomID);
                                         
-                    rt.MarkAsDeleted();
-                    rt.Save();
+                    oRoom.MarkAsDeleted();
+                    oRoom.Save();
                 }
                 catch (Exception)
                 {
@@ -103,7 +103,7 @@ namespace RoomBookingUI
             }
             else if (e.CommandName == GridCommandNames.Update_RoomType)
             {
-                ucRoomEdit1.LoadRoomType(RoomID);
+                ucRoomEdit1.LoadRoom(RoomID);
                 MPE.Show();
                 pnlRoomEdit.Visible = true;
             }            

@@ -110,7 +110,7 @@ namespace RoomBookingUI
             ddlRoomType.SelectedIndex = -1;
         }
 
-        public void LoadRoomType(int RoomID)
+        public void LoadRoom(int RoomID)
         {
             LoadRoomTypeList();
             if (RoomID > 0)
