@@ -925,7 +925,7 @@ namespace RoomBooking.DAL
             
             SqlParameter p;
 			
-			p = (SqlParameter)cmd.Parameters[_Booking.Parameters.BookingID.ParameterName];
+			p = cmd.Parameters[_Booking.Parameters.BookingID.ParameterName];
 			p.Direction = ParameterDirection.Output;
 
             return cmd;

@@ -264,7 +264,7 @@ namespace RoomBooking.DAL
 			// Create the parameters
 			CreateParameters(cmd);
 
-			SqlParameter p = (SqlParameter)cmd.Parameters[_RoomType.Parameters.RoomTypeID.ParameterName];
+			SqlParameter p = cmd.Parameters[_RoomType.Parameters.RoomTypeID.ParameterName];
 			p.Direction = ParameterDirection.Output;
 
  			return cmd;

@@ -105,13 +105,13 @@ namespace RoomBookingUI
             if (BookingID > 0)
             {
 
-                Booking.LoadByPrimaryKey(Convert.ToInt32(BookingID));                
+                Booking.LoadByPrimaryKey(BookingID);                
 
                 RoomBooking.BLL.Booking LoadBooking = new RoomBooking.BLL.Booking(AppGlobals.ConnectionStrings.cstrRoomData);
                 RoomBooking.BLL.Room Room = new RoomBooking.BLL.Room(AppGlobals.ConnectionStrings.cstrRoomData);
                 List<RoomBooking.BLL.RoomAttendee> RoomAttendeeList = new List<RoomBooking.BLL.RoomAttendee>();
 
-                LoadBooking.LoadByPrimaryKey(Convert.ToInt32(BookingID));
+                LoadBooking.LoadByPrimaryKey(BookingID);
                 Room = LoadBooking.GetRoom();
                 RoomAttendeeList = LoadBooking.GetRoomAttendeeList();
 
@@ -210,7 +210,6 @@ namespace RoomBookingUI
 
         protected void DayPilotCalendar1_Command(object sender, DayPilot.Web.Ui.Events.CommandEventArgs e)
         {
-            string message = "Selected events:";
             if (DayPilotCalendar1.SelectedEvents.Count > 0)
             {
                 DayPilot.Web.Ui.Events.Common.EventInfo removed = DayPilotCalendar1.SelectedEvents[0];

@@ -96,7 +96,7 @@ namespace AppGlobals
             //Uses the ; delimiter for mutiple Mail Recepients
             foreach (string emailString in ToEmails.Split(';'))
             {
-                if (emailString.ToString().Trim().Length > 0)
+                if (emailString.Trim().Length > 0)
                 {
                     EmailCount++;
                     System.Net.Mail.MailAddress mailTo = new System.Net.Mail.MailAddress(emailString);
@@ -107,7 +107,7 @@ namespace AppGlobals
             //Uses the ; delimiter for mutiple Attachements
             foreach (string attachement in AttachementPaths.Split(';'))
             {
-                if (attachement.ToString().Length > 0)
+                if (attachement.Length > 0)
                 {
                     DocCount++;
                     System.Net.Mail.Attachment att = new System.Net.Mail.Attachment(attachement);                    

@@ -79,9 +79,9 @@ namespace RoomBookingUI
             GridViewRow gr;
             int RowIndex = Convert.ToInt32(e.CommandArgument);
             gr = gvRoom.Rows[RowIndex];
-            RoomID = Convert.ToInt32(Server.HtmlDecode(gr.Cells[0].Text));
+            RoomID = Convert.ToInt32(Server.HtmlDecode(gr.Cells[(int)GridColumnIndex.RoomID].Text));
 
-            string RoomName = Server.HtmlDecode(gr.Cells[3].Text);
+            string RoomName = Server.HtmlDecode(gr.Cells[(int)GridColumnIndex.RoomName].Text);
 
             if (e.CommandName == GridCommandNames.Delete_RoomType)
             {

@@ -145,7 +145,7 @@ namespace RoomBookingUI
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
                 Label lblAttendee = (Label)e.Row.FindControl("lblAttendeeDisplay");
-                lblAttendee.Text = string.Format("{0} {1} {2}", e.Row.Cells[(int)GridColumnIndex.Title].Text.ToString(), e.Row.Cells[(int)GridColumnIndex.FirstName].Text.ToString(), e.Row.Cells[(int)GridColumnIndex.LastName].Text.ToString());
+                lblAttendee.Text = string.Format("{0} {1} {2}", e.Row.Cells[(int)GridColumnIndex.Title].Text, e.Row.Cells[(int)GridColumnIndex.FirstName].Text, e.Row.Cells[(int)GridColumnIndex.LastName].Text);
             }
              
         }
@@ -194,14 +194,14 @@ namespace RoomBookingUI
         {
 
             ValidateBooking();
-            string Status = lblBookingID.Text.ToString() == "0" ? "Created" : "Updated"; 
+            string Status = lblBookingID.Text == "0" ? "Created" : "Updated"; 
 
             if (Page.IsValid)
             {
                 Booking oBooking = new Booking(AppGlobals.ConnectionStrings.cstrRoomData);
 
 
-                if (lblBookingID.Text.ToString() == "0")
+                if (lblBookingID.Text == "0")
                 {
                     oBooking.AddNew();
                     oBooking.Active = true;
@@ -209,7 +209,7 @@ namespace RoomBookingUI
                 }
                 else
                 {
-                    oBooking.LoadByPrimaryKey(Convert.ToInt32(lblBookingID.Text.ToString()));
+                    oBooking.LoadByPrimaryKey(Convert.ToInt32(lblBookingID.Text));
                 }
 
                 oBooking.BookDateFrom = FormatDate(Convert.ToDateTime(txtBookDate.Text), ddlTimeFrom.Text);
@@ -244,7 +244,7 @@ namespace RoomBookingUI
                     if (chkBx.Checked)
                     {
                          RoomAttendee oRoomAttendee = new RoomAttendee(AppGlobals.ConnectionStrings.cstrRoomData);
-                         oRoomAttendee.LoadByPrimaryKey(Convert.ToInt32(row.Cells[0].Text));
+                         oRoomAttendee.LoadByPrimaryKey(Convert.ToInt32(row.Cells[(int)GridColumnIndex.RoomAttendeeID].Text));
                          oRoomAttendee.MarkAsDeleted();
                          oRoomAttendee.Save();
                     } 
